@@ -29,7 +29,8 @@ public class EnemyController : MonoBehaviour {
 
 
 	/// <summary>
-	/// This is static, but Start always resets it to 1 before checkForSubLevel reads it.
+	/// This is static, so the level that the menu or PlayNextLevel stores survives the scene load
+	/// and is read by checkForSubLevel.
 	/// </summary>
 	public static int SubLevelSelectionCounter;
 
@@ -56,10 +57,6 @@ public class EnemyController : MonoBehaviour {
 	GameObject tempGameObject;
 
 	void Start () {
-
-		// The counter must be set before checkForSubLevel, because that method reads it to pick
-		// the zombie count.
-		SubLevelSelectionCounter = 1;
 
 		// This must run before the coroutine starts, because the coroutine branches on
 		// EnemyGenerateCounter.
