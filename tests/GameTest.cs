@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -27,6 +28,16 @@ public abstract class GameTest
         return status;
     }
 
+    /// <summary>Runs the command until the condition holds, and fails after 400 runs.</summary>
+    protected static void RunUntil(Func<bool> condition, string command)
+    {
+        for (int run = 0; !condition(); run++)
+        {
+            Assert.True(run < 400, "still waiting after 400 runs of " + command);
+            Game.Execute(command);
+        }
+    }
+
     /// <summary>Opens the level in the menu (its counter set so that it is open) and clicks it.</summary>
     protected static string Play(int theme, int level)
     {
@@ -42,4 +53,7 @@ public abstract class GameTest
     protected static List<EnimyAI> Walking => Zombies.Where(z => z.gameObject.activeSelf).ToList();
 
     protected static int Count(string name) => Engine.Objects.Count(o => o.name == name);
+
+    /// <summary>The shots fired so far, by the hit particles they left.</summary>
+    protected static int Shots => Count("Particle_BulletHit(Clone)") + Count("Particle_BulletHit_ZombieHit(Clone)");
 }
