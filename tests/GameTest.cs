@@ -9,7 +9,7 @@ using Object = UnityEngine.Object;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Each test starts the host on a PlayerPrefs file of its own and drives it with commands.</summary>
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
     protected const string Theme1 = "Theme_1_LevelCounetr", Theme2 = "Theme_2_LevelCounetr";
     protected readonly string prefs = Path.GetTempFileName();
@@ -19,6 +19,8 @@ public abstract class GameTest
         PlayerPrefs.UseFile(prefs);
         Game.Start();
     }
+
+    public void Dispose() => File.Delete(prefs);
 
     protected static string Run(params string[] commands)
     {
