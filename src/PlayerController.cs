@@ -157,13 +157,15 @@ public class PlayerController : MonoBehaviour
         if(tempName == "_PlayArea")
         {
             // This stores the level just cleared, which makes the next level's button interactable
-            // in the menu.
-            PlayerPrefs.SetInt("Theme_1_LevelCounetr",EnemyController.SubLevelSelectionCounter);
+            // in the menu. Replaying a lower level keeps the higher counter already saved.
+            if (EnemyController.SubLevelSelectionCounter > PlayerPrefs.GetInt("Theme_1_LevelCounetr"))
+                PlayerPrefs.SetInt("Theme_1_LevelCounetr",EnemyController.SubLevelSelectionCounter);
             PlayerPrefs.Save();
         }
         else if (tempName == "_PlayArea_2")
         {
-            PlayerPrefs.SetInt("Theme_2_LevelCounetr", EnemyController.SubLevelSelectionCounter);
+            if (EnemyController.SubLevelSelectionCounter > PlayerPrefs.GetInt("Theme_2_LevelCounetr"))
+                PlayerPrefs.SetInt("Theme_2_LevelCounetr", EnemyController.SubLevelSelectionCounter);
             PlayerPrefs.Save();
         }
 

@@ -123,6 +123,10 @@ public class PlayTests : GameTest
         Assert.Equal(level, PlayerPrefs.GetInt(Theme2));
         Assert.Equal(0, PlayerPrefs.GetInt(Theme1));
         Assert.Equal(next, Player.Obj_MainScreenButton_NextLevel.activeSelf);
+
+        Run("GoHome", "Button_MainScreen_Playbutton", "Button_ThemeSelection_2", "Button_Theme_1_Level_1");
+        Player.LevelCompletedEvent();
+        Assert.Equal(level, PlayerPrefs.GetInt(Theme2));
     }
 
     [Fact]
