@@ -37,7 +37,6 @@ public class PlayerController : MonoBehaviour
 
     public Vector3 defaultScale;
     public Vector3 maxScale;
-    private GameObject tempObj;
 
     /// <summary>
     /// Static fields keep their values across scene loads. enemyTarget is not reset here, so it
@@ -125,7 +124,7 @@ public class PlayerController : MonoBehaviour
 
             if (hitTag == "Enemy")
             {
-                tempObj = Instantiate(Particle_BulletHit_ZombieHit, hit.point, Quaternion.LookRotation(hit.normal)) as GameObject;
+                Instantiate(Particle_BulletHit_ZombieHit, hit.point, Quaternion.LookRotation(hit.normal));
 
                 EnimyAI tempEnemyscript=   hit.collider.GetComponent<EnimyAI>();
                 // A dying zombie keeps its collider until its death animation finishes. Skipping
@@ -137,7 +136,7 @@ public class PlayerController : MonoBehaviour
             }
             else
             {
-                tempObj = Instantiate(Particle_BulletHit, hit.point, Quaternion.LookRotation(hit.normal)) as GameObject;
+                Instantiate(Particle_BulletHit, hit.point, Quaternion.LookRotation(hit.normal));
             }
 
         }
