@@ -14,7 +14,6 @@ public class EnimyAI : MonoBehaviour
     public NavMeshAgent agent;
     public bool isDead;
     private int stateVAl;
-    private Transform tempTransform;
 
     void Start()
     {
@@ -27,7 +26,7 @@ public class EnimyAI : MonoBehaviour
 
         isDead = false;
         health = 100;
-        NavMeshAgent agent = GetComponent<NavMeshAgent>();
+        agent = GetComponent<NavMeshAgent>();
         enemyAnimator = GetComponent<Animator>();
 
         Obj_PlayerController_script =GameObject.Find("SimpleMilitary_FPS").GetComponent<PlayerController>();
